@@ -179,7 +179,7 @@ namespace GreekEjReadUI
                 Settings.Default.Paths = new StringCollection();
             }
 
-            string path = string.Format(@"{0}\{1}", Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EjFmRead");
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EjFmRead");
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -613,7 +613,7 @@ namespace GreekEjReadUI
         private void WalkDirectoryTree(System.IO.DirectoryInfo root, string filter)
         {
             System.IO.FileInfo[] files = null;
-            files = root.GetFiles("*.*");
+            files = root.GetFiles("*.*").OrderBy(f => f.Name).ToArray();
 
             if (files != null)
             {
@@ -678,7 +678,7 @@ namespace GreekEjReadUI
                     }
                 }
 
-                foreach (System.IO.DirectoryInfo dirInfo in root.GetDirectories())
+                foreach (System.IO.DirectoryInfo dirInfo in root.GetDirectories().OrderBy(d => d.Name))
                 {
                     WalkDirectoryTree(dirInfo, filter);
                 }
