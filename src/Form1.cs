@@ -185,7 +185,10 @@ namespace GreekEjReadUI
                 Directory.CreateDirectory(path);
             }
 
-            SavePath(path);
+            if (!Settings.Default.Paths.Contains(path))
+            {
+                SavePath(path);
+            }
             SyncPath();
 
             pBarBackupProgress.MarqueeAnimationSpeed = 0;

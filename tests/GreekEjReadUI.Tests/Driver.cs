@@ -21,7 +21,12 @@ namespace GreekEjReadUI.Tests
 
         public static T Get<T>(object form, string field)
         {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Type type = form.GetType();
+            while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+            {
+                type = type.BaseType;
+            }
+            return (T)type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         public static void Call(object form, string handler, object sender = null, EventArgs e = null)

@@ -13,6 +13,7 @@ namespace GreekEjReadUI.Tests
         [Fact]
         public void StartCreatesTheOutputFolderListsTheStoredKeysAndShowsTheVersion()
         {
+            Properties.Settings.Default.Reset();
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Fennerex\GreekEjRead\start0001"))
             {
                 key.SetValue("AesKey", Key);
