@@ -26,7 +26,7 @@ namespace GreekEjReadUI.Tests
 
             string keys = Path.Combine(received, "..", Guid.NewGuid() + ".keys");
             File.WriteAllText(keys, "GSIS0001 " + Key + "\nGSIS0002 " + Key + "\n");
-            server = Process.Start(new ProcessStartInfo("mono", string.Join(" ", "GsisServer.exe", url, keys, received))
+            server = Process.Start(new ProcessStartInfo("mono", string.Join(" ", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GsisServer.exe"), url, keys, received))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
