@@ -110,7 +110,7 @@ static int ParseEjFile(const char *name, EjFile *f)
 {
     size_t len = strlen(name);
     const char *us = strrchr(name, '_');
-    if (us == NULL || len >= sizeof(f->name) || !strchr("abecds", us[1]) || us[2] != '.')
+    if (us == NULL || len >= sizeof(f->name) || us[1] == '\0' || !strchr("abecds", us[1]) || us[2] != '.')
     {
         return 0;
     }
@@ -118,24 +118,19 @@ static int ParseEjFile(const char *name, EjFile *f)
     memset(f, 0, sizeof(*f));
     strcpy(f->name, name);
     f->type = us[1];
+    if (stem < 15 || stem - 14 >= sizeof(f->fiscalId))
+    {
+        return 0;
+    }
+    memcpy(f->fiscalId, name, stem - 14);
     if (strchr("abe", f->type))
     {
-        if (stem < 15 || stem - 14 >= sizeof(f->fiscalId))
-        {
-            return 0;
-        }
-        memcpy(f->fiscalId, name, stem - 14);
         memcpy(f->stamp, name + stem - 14, 6);
         f->z = atoi((char[5]) { name[stem - 8], name[stem - 7], name[stem - 6], name[stem - 5], 0 });
         f->rcpt = atoi(name + stem - 4);
     }
     else
     {
-        if (stem < 15 || stem - 14 >= sizeof(f->fiscalId))
-        {
-            return 0;
-        }
-        memcpy(f->fiscalId, name, stem - 14);
         f->z = atoi((char[5]) { name[stem - 14], name[stem - 13], name[stem - 12], name[stem - 11], 0 });
         memcpy(f->stamp, name + stem - 10, 10);
     }
