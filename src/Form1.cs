@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -13,6 +14,7 @@ using System.Net;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Reflection;
@@ -400,7 +402,8 @@ namespace GreekEjReadUI
 
                     if (rBtnZ.Checked)
                     {
-                        err = FM_Read(deviceName, pathName, FMMode.Z, Convert.ToInt32(mTxtStartZ.Text), Convert.ToInt32(mTxtEndZ.Text), null, null, fmReadProgressCallback);
+                        int fromZ, toZ;
+                        err = int.TryParse(mTxtStartZ.Text, out fromZ) && int.TryParse(mTxtEndZ.Text, out toZ) ? FM_Read(deviceName, pathName, FMMode.Z, fromZ, toZ, null, null, fmReadProgressCallback) : ErrCode.E_PARAMETER;
                     }
                     else if (rBtnDate.Checked)
                     {
@@ -622,7 +625,8 @@ namespace GreekEjReadUI
             {
                 foreach (System.IO.FileInfo fi in files)
                 {
-                    if (fi.Name.Contains(filter))
+                    Match name = Regex.Match(Path.GetFileNameWithoutExtension(fi.Name), (filter.Equals("_a") ? @"(\d{6})\d{8}" : @"\d{4}(\d{6})\d{4}") + filter + "$");
+                    if (name.Success && DateTime.TryParseExact(name.Groups[1].Value, @"yyMMdd", null, DateTimeStyles.None, out _))
                     {
                         if (filter.Equals("_a"))
                         {
@@ -639,6 +643,7 @@ namespace GreekEjReadUI
                             {
                                 this.fiscalIdNode = new TreeNode(fiscalId);
                                 this.rootNode.Nodes.Add(this.fiscalIdNode);
+                                this.dateZNode = null;
                             }
 
                             date = DateTime.ParseExact(date, @"yyMMdd", null).ToString(@"dd/MM/yy");
@@ -666,6 +671,7 @@ namespace GreekEjReadUI
                             {
                                 this.fiscalIdNode = new TreeNode(fiscalId);
                                 this.rootNode.Nodes.Add(this.fiscalIdNode);
+                                this.dateZNode = null;
                             }
 
                             if (this.dateZNode == null || !this.dateZNode.Text.Equals(date))
@@ -787,7 +793,7 @@ namespace GreekEjReadUI
                     sFileNodes.Clear();
                 }
 
-                TraverseSFiles(twSFiles.Nodes[0]);
+                this.Invoke((Action)(() => TraverseSFiles(twSFiles.Nodes[0])));
 
                 int i = 0;
                 string fiscid = string.Empty;
@@ -842,7 +848,7 @@ namespace GreekEjReadUI
 
                     if (response == "OK")
                     {
-                        childNode.ForeColor = Color.ForestGreen;
+                        this.Invoke((Action)(() => childNode.ForeColor = Color.ForestGreen));
                         gsisReport.Report(gsisProgress);
                     }
                     else
@@ -852,14 +858,14 @@ namespace GreekEjReadUI
 
                         if (error != GsisError.ZAlreadySubmitted)
                         {
-                            childNode.ForeColor = Color.Red;
+                            this.Invoke((Action)(() => childNode.ForeColor = Color.Red));
                             gsisProgress.Error = (GsisError)Enum.Parse(typeof(GsisError), errStrval[1]);
                             gsisReport.Report(gsisProgress);
                             return;
                         }
                         else
                         {
-                            childNode.ForeColor = Color.ForestGreen;
+                            this.Invoke((Action)(() => childNode.ForeColor = Color.ForestGreen));
                             gsisProgress.Error = (GsisError)Enum.Parse(typeof(GsisError), errStrval[1]);
                             gsisReport.Report(gsisProgress);
                         }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -42,6 +43,7 @@ namespace GreekEjReadUI.Tests
 
         public void Dispose()
         {
+            Control.CheckForIllegalCrossThreadCalls = false;
             server.Kill();
             server.WaitForExit();
         }
@@ -74,7 +76,9 @@ namespace GreekEjReadUI.Tests
             using (MainForm form = Start(output))
             {
                 TreeNode[] sent = SFiles(form, "GSIS000100012612012300", "GSIS000100022612022300");
+                Control.CheckForIllegalCrossThreadCalls = true;
                 Assert.Empty(Send(form));
+                Assert.All(sent, n => Assert.Equal(Color.ForestGreen, n.ForeColor));
 
                 Assert.Equal(new[] { "Z0001[" + Localize.ERR_GSIS_SUCCESS + "]", "Z0002[" + Localize.ERR_GSIS_SUCCESS + "]" }, sent.Select(n => n.Text));
                 Assert.Equal(100, Get<ProgressBar>(form, "pBarGsis").Value);

@@ -27,13 +27,16 @@ namespace GreekEjReadUI.Tests
             File.WriteAllBytes(Path.Combine(output, "FIDB", "FIDB26120100010001_a.txt"), Greek.GetBytes("ΑΠΟΔΕΙΞΗ"));
             File.WriteAllText(Path.Combine(output, "FIDB", "FIDB26120100010001_b.txt"), "not a receipt");
             File.WriteAllText(Path.Combine(output, "FIDA26113000090001_a.txt"), "A1");
+            File.WriteAllText(Path.Combine(output, "FIDB", "deeper", "FIDC26120200020004_a.txt"), "C4");
+            File.WriteAllText(Path.Combine(output, "notes_a.txt"), "not a receipt either");
 
             using (MainForm form = Start(output))
             {
                 Menu(form, "queryToolStripMenuItem");
                 TreeNode root = Get<TreeView>(form, "twRcpts").Nodes[0];
 
-                Assert.Equal(new[] { "FIDA", "FIDB" }, Texts(root));
+                Assert.Equal(new[] { "FIDA", "FIDB", "FIDC" }, Texts(root));
+                Assert.Equal(new[] { "02/12/26 [0002]" }, Texts(root.Nodes[2]));
                 Assert.Equal(new[] { "01/12/26 [0001]", "02/12/26 [0002]" }, Texts(root.Nodes[1]));
                 Assert.Equal(new[] { "0001", "0002" }, Texts(root.Nodes[1].Nodes[0]));
                 Get<TreeView>(form, "twRcpts").SelectedNode = root.Nodes[1].Nodes[0].Nodes[0];
@@ -48,14 +51,16 @@ namespace GreekEjReadUI.Tests
             File.WriteAllText(Path.Combine(output, "FIDS00022612022300_s.txt"), "S2");
             File.WriteAllText(Path.Combine(output, "FIDS00012612012300_s.txt"), "S1");
             File.WriteAllText(Path.Combine(output, "FIDS00012612012300_c.txt"), "C1");
+            File.WriteAllText(Path.Combine(output, "FIDT00032612022300_s.txt"), "T3");
 
             using (MainForm form = Start(output))
             {
                 Menu(form, "gSISToolStripMenuItem");
                 TreeView tree = Get<TreeView>(form, "twSFiles");
-                TreeNode fiscal = tree.Nodes[0].Nodes.Cast<TreeNode>().Single();
+                TreeNode fiscal = tree.Nodes[0].Nodes[0];
 
-                Assert.Equal("FIDS", fiscal.Text);
+                Assert.Equal(new[] { "FIDS", "FIDT" }, Texts(tree.Nodes[0]));
+                Assert.Equal(new[] { "02/12/26" }, Texts(tree.Nodes[0].Nodes[1]));
                 Assert.Equal(new[] { "01/12/26", "02/12/26" }, Texts(fiscal));
                 Assert.Equal(new[] { "Z0001" }, Texts(fiscal.Nodes[0]));
                 tree.Nodes[0].Checked = true;

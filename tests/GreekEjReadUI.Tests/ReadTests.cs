@@ -102,6 +102,8 @@ namespace GreekEjReadUI.Tests
                 Assert.Equal(new[] { "0002 2612022300 TOTAL 2.00", "0003 2612032300 TOTAL 3.00" },
                     File.ReadAllLines(Path.Combine(output, "FID00003-FM-Z0002-0003.txt")));
                 Assert.Equal("0003 2612032300 TOTAL 3.00", Get<TextBox>(form, "txtFmReadStatus").Text);
+                Get<MaskedTextBox>(form, "mTxtEndZ").Text = "";
+                Assert.Equal(new[] { string.Empty }, Read(form));
 
                 Get<RadioButton>(form, "rBtnDate").Checked = true;
                 Get<DateTimePicker>(form, "dtpStartDate").Value = Day.AddDays(2);
