@@ -782,7 +782,7 @@ namespace GreekEjReadUI
             });
 
             btnSendGsis.Enabled = false;
-            await Task.Factory.StartNew(() =>
+            Task send = Task.Factory.StartNew(() =>
             {
                 if (sFileNodes == null)
                 {
@@ -872,6 +872,14 @@ namespace GreekEjReadUI
                     }
                 }
             });
+            try
+            {
+                await send;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(string.Format("{0} [{1}]", Localize.ERR_GSIS_GENERAL, ex.Message));
+            }
             btnSendGsis.Enabled = true;
         }
 
@@ -900,7 +908,7 @@ namespace GreekEjReadUI
                 {
                     subkey = aeskey.CreateSubKey(r.Cells[0].Value.ToString());
                 }
-                subkey.SetValue(AES_KEY_REG_VALUE, r.Cells[1].Value.ToString());
+                subkey.SetValue(AES_KEY_REG_VALUE, Convert.ToString(r.Cells[1].Value));
                 subkey.Close();
             }
             aeskey.Close();

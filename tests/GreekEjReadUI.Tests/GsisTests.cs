@@ -109,6 +109,18 @@ namespace GreekEjReadUI.Tests
         }
 
         [Fact]
+        public void ASendWithNoGsisUrlIsReportedAndSendComesBack()
+        {
+            using (MainForm form = Start(output))
+            {
+                SFiles(form, "GSIS000100012612012300");
+                Properties.Settings.Default.GsisUrl = string.Empty;
+
+                Assert.StartsWith(Localize.ERR_GSIS_GENERAL + " [", Send(form).Single());
+            }
+        }
+
+        [Fact]
         public void AnSFileWhoseFiscalIdHasNoKeyIsNotSent()
         {
             using (MainForm form = Start(output))

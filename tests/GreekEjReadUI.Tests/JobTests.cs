@@ -147,6 +147,7 @@ namespace GreekEjReadUI.Tests
                 DataGridView grid = Get<DataGridView>(form, "dgvAesKey");
                 grid.Rows.Remove(grid.Rows.Cast<DataGridViewRow>().Single(r => "gone0001".Equals(r.Cells[0].Value)));
                 int row = grid.Rows.Add("kept0001", null);
+                grid.Rows.Add("nokey001", null);
                 Get<TextBox>(form, "txtGsisUrl").Text = "http://127.0.0.1:9/";
 
                 Assert.Equal(new[] { Localize.MSG_ERR_FISCALID_EMPTY }, Run(() => Call(form, "dgvAesKey_CellClick", grid, new DataGridViewCellEventArgs(1, grid.NewRowIndex))));
@@ -168,6 +169,7 @@ namespace GreekEjReadUI.Tests
                 Assert.Equal("http://127.0.0.1:9/", Get<TextBox>(form, "txtGsisUrl").Text);
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "kept0001".Equals(r.Cells[0].Value) && Key.Equals(r.Cells[1].Value));
                 Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => "gone0001".Equals(r.Cells[0].Value));
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "nokey001".Equals(r.Cells[0].Value));
 
                 string shown = null;
                 Run(() => Call(form, "dgvAesKey_CellClick", grid, new DataGridViewCellEventArgs(1, 0)), null, DialogResult.OK, f =>
