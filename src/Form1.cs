@@ -587,7 +587,7 @@ namespace GreekEjReadUI
 
                 gBoxBackup.Enabled = false;
                 pBarBackupProgress.Style = ProgressBarStyle.Marquee;
-                pBarBackupProgress.MarqueeAnimationSpeed = FILE_CDS_DATETIME_SIZE;
+                pBarBackupProgress.MarqueeAnimationSpeed = 10;
                 await Task.Factory.StartNew(() =>
                 {
                     using (ZipFile zip = new ZipFile())
