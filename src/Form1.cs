@@ -801,8 +801,7 @@ namespace GreekEjReadUI
                 foreach (TreeNode childNode in sFileNodes)
                 {
                     FileInfo fi = (FileInfo)childNode.Tag;
-                    string outputFilename = "";
-                    outputFilename = Path.Combine(fi.DirectoryName, "AES", fi.Name);
+                    string outputFilename = Path.Combine(fi.DirectoryName, "AES", fi.Name);
 
                     string fiscalId = fi.Name.Substring(0, fi.Name.Length - (FILE_CDS_DATETIME_SIZE + FILE_CDS_Z_SIZE + fi.Extension.Length + "_s".Length));
                     byte[] encFile;
@@ -859,14 +858,14 @@ namespace GreekEjReadUI
                         if (error != GsisError.ZAlreadySubmitted)
                         {
                             this.Invoke((Action)(() => childNode.ForeColor = Color.Red));
-                            gsisProgress.Error = (GsisError)Enum.Parse(typeof(GsisError), errStrval[1]);
+                            gsisProgress.Error = error;
                             gsisReport.Report(gsisProgress);
                             return;
                         }
                         else
                         {
                             this.Invoke((Action)(() => childNode.ForeColor = Color.ForestGreen));
-                            gsisProgress.Error = (GsisError)Enum.Parse(typeof(GsisError), errStrval[1]);
+                            gsisProgress.Error = error;
                             gsisReport.Report(gsisProgress);
                         }
                     }
