@@ -1,6 +1,5 @@
 using GreekEjReadUI.Properties;
 using Ionic.Zip;
-using Microsoft;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -618,8 +617,7 @@ namespace GreekEjReadUI
         #region Directory List
         private void WalkDirectoryTree(System.IO.DirectoryInfo root, string filter)
         {
-            System.IO.FileInfo[] files = null;
-            files = root.GetFiles("*.*").OrderBy(f => f.Name).ToArray();
+            System.IO.FileInfo[] files = root.GetFiles("*.*").OrderBy(f => f.Name).ToArray();
 
             if (files != null)
             {
@@ -893,7 +891,7 @@ namespace GreekEjReadUI
 
             foreach (string subKeyName in subkeynames)
             {
-                if (dgvAesKey.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null && r.Cells[0].Value.ToString().Equals(subKeyName)).Select(r => r).Count() == 0)
+                if (dgvAesKey.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null && r.Cells[0].Value.ToString().Equals(subKeyName)).Count() == 0)
                 {
                     aeskey.DeleteSubKey(subKeyName);
                 }
